@@ -290,7 +290,7 @@ namespace Evnetix.Ru
         }
         public static Primitive CheckCollisionUp(Primitive FirstShape, Primitive SecondShape,Primitive FirstShapeHeight, Primitive SecondShapeSizeX, Primitive SecondShapeSizeY)
         {
-            if (Shapes.GetTop(FirstShape) < (Shapes.GetTop(SecondShape) + SecondShapeSizeY + 1) && Shapes.GetLeft(FirstShape) + FirstShapeHeight > (Shapes.GetLeft(SecondShape) - 1) && Shapes.GetLeft(FirstShape)  < (Shapes.GetTop(SecondShape) + SecondShapeSizeX + 1))
+            if (Shapes.GetTop(FirstShape) < (Shapes.GetTop(SecondShape) + SecondShapeSizeY + 1) && Shapes.GetLeft(FirstShape) + FirstShapeHeight > (Shapes.GetLeft(SecondShape) - 1) && Shapes.GetLeft(FirstShape)  < (Shapes.GetLeft(SecondShape) + SecondShapeSizeX + 1))
             {
                 return "True";
             }
@@ -301,7 +301,7 @@ namespace Evnetix.Ru
         }
         public static Primitive CheckCollisionDown(Primitive FirstShape, Primitive SecondShape, Primitive FirstShapeSizeX, Primitive FirstShapeSizeY, Primitive SecondShapeSizeY)
         {
-            if (Shapes.GetTop(FirstShape) + FirstShapeSizeY > (Shapes.GetTop(SecondShape) - 1) && Shapes.GetLeft(FirstShape) + FirstShapeSizeX > (Shapes.GetLeft(SecondShape) - 1) && Shapes.GetLeft(FirstShape) < (Shapes.GetTop(SecondShape) + SecondShapeSizeY + 1))
+            if (Shapes.GetTop(FirstShape) + FirstShapeSizeY > (Shapes.GetTop(SecondShape) - 1) && Shapes.GetLeft(FirstShape) + FirstShapeSizeX > (Shapes.GetLeft(SecondShape) - 1) && Shapes.GetLeft(FirstShape) < (Shapes.GetLeft(SecondShape) + SecondShapeSizeY + 1))
             {
                 return "True";
             }
