@@ -27,9 +27,9 @@ namespace Microsoft.SmallBasic.Library
             get { return text ?? ""; }
         }
 
-        private bool IsNumber
+        private bool TryGetNumber(out decimal number)
         {
-            get { return decimal.TryParse(Text, NumberStyles.Float, CultureInfo.InvariantCulture, out _); }
+            return decimal.TryParse(Text, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
         }
 
         internal decimal Number
@@ -37,7 +37,7 @@ namespace Microsoft.SmallBasic.Library
             get
             {
                 decimal number;
-                decimal.TryParse(Text, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
+                TryGetNumber(out number);
                 return number;
             }
         }
@@ -59,9 +59,11 @@ namespace Microsoft.SmallBasic.Library
 
         public static Primitive operator +(Primitive first, Primitive second)
         {
-            if (first.IsNumber && second.IsNumber)
+            decimal firstNumber;
+            decimal secondNumber;
+            if (first.TryGetNumber(out firstNumber) && second.TryGetNumber(out secondNumber))
             {
-                return first.Number + second.Number;
+                return firstNumber + secondNumber;
             }
             return string.Concat(first.Text, second.Text);
         }
