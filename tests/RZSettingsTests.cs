@@ -24,7 +24,10 @@ public class RZSettingsTests : IDisposable
         Assert.Equal("TRUE", (string)RZSettings.SetSettings(settingsFile, "name", "Bob"));
 
         Assert.Equal("Bob", (string)RZSettings.GetValue(settingsFile, "name"));
-        Assert.Equal("0=name;", (string)RZSettings.GetAllParametersNames(settingsFile));
+        RZSettings.SetValue(settingsFile, "flag", "FALSE");
+        RZSettings.SetValue(settingsFile, "flag", "on");
+        Assert.Equal("on", (string)RZSettings.GetValue(settingsFile, "flag"));
+        Assert.Equal("0=name;1=flag;", (string)RZSettings.GetAllParametersNames(settingsFile));
     }
 
     [Fact]

@@ -4,6 +4,7 @@ using System.Xml;
 using System.Windows;
 using System.Windows.Input;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.SmallBasic.Library;
 using System.Media;
 using System.Security.Cryptography;
@@ -59,7 +60,7 @@ namespace Evnetix.Ru
                 //открываем файл
                 XmlDocument settings = new XmlDocument();
                 settings.Load(settingsFile);
-                if (GetValue(settingsFile, paramName) != (Primitive)"FALSE") //ищем параментр с таким именем
+                if (settings.GetElementsByTagName("Key").Cast<XmlNode>().Any(key => (Primitive)key.InnerText == paramName)) //ищем параментр с таким именем
                 {
                     XmlNodeList settingsList = settings.GetElementsByTagName("Setting"); //ищем в файле все блоки "Setting"
                     foreach (XmlElement settingsElement in settingsList)
@@ -234,7 +235,7 @@ namespace Evnetix.Ru
          }
         public static Primitive CheckCollisionX(Primitive FirstShape, Primitive SecondShape, Primitive FirstShapeSizeX, Primitive SecondShapeSizeX)
         {
-            if (Shapes.GetLeft(FirstShape) > (Shapes.GetLeft(SecondShape) - (FirstShapeSizeX - 1)) && Shapes.GetLeft(FirstShape) < (Shapes.GetLeft(SecondShape) + (SecondShapeSizeX + 1)))
+            if (Shapes.GetLeft(FirstShape) > (Shapes.GetLeft(SecondShape) - (FirstShapeSizeX + 1)) && Shapes.GetLeft(FirstShape) < (Shapes.GetLeft(SecondShape) + (SecondShapeSizeX + 1)))
             {
                 return "True";
             }
@@ -245,7 +246,7 @@ namespace Evnetix.Ru
         }
         public static Primitive CheckCollisionY(Primitive FirstShape,Primitive SecondShape,Primitive FirstShapeSizeY,Primitive SecondShapeSizeY)
         {
-            if (Shapes.GetTop(FirstShape) > (Shapes.GetTop(SecondShape) - (FirstShapeSizeY - 1)) && Shapes.GetTop(FirstShape) < (Shapes.GetTop(SecondShape) + (SecondShapeSizeY + 1)))
+            if (Shapes.GetTop(FirstShape) > (Shapes.GetTop(SecondShape) - (FirstShapeSizeY + 1)) && Shapes.GetTop(FirstShape) < (Shapes.GetTop(SecondShape) + (SecondShapeSizeY + 1)))
             {
                 return "True";
             }
@@ -299,9 +300,9 @@ namespace Evnetix.Ru
                 return "False";
             }
         }
-        public static Primitive CheckCollisionDown(Primitive FirstShape, Primitive SecondShape, Primitive FirstShapeSizeX, Primitive FirstShapeSizeY, Primitive SecondShapeSizeY)
+        public static Primitive CheckCollisionDown(Primitive FirstShape, Primitive SecondShape, Primitive FirstShapeSizeX, Primitive FirstShapeSizeY, Primitive SecondShapeSizeX)
         {
-            if (Shapes.GetTop(FirstShape) + FirstShapeSizeY > (Shapes.GetTop(SecondShape) - 1) && Shapes.GetLeft(FirstShape) + FirstShapeSizeX > (Shapes.GetLeft(SecondShape) - 1) && Shapes.GetLeft(FirstShape) < (Shapes.GetLeft(SecondShape) + SecondShapeSizeY + 1))
+            if (Shapes.GetTop(FirstShape) + FirstShapeSizeY > (Shapes.GetTop(SecondShape) - 1) && Shapes.GetLeft(FirstShape) + FirstShapeSizeX > (Shapes.GetLeft(SecondShape) - 1) && Shapes.GetLeft(FirstShape) < (Shapes.GetLeft(SecondShape) + SecondShapeSizeX + 1))
             {
                 return "True";
             }
