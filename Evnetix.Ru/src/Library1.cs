@@ -289,9 +289,9 @@ namespace Evnetix.Ru
                 return "False";
             }
         }
-        public static Primitive CheckCollisionUp(Primitive FirstShape, Primitive SecondShape,Primitive FirstShapeHeight, Primitive SecondShapeSizeX, Primitive SecondShapeSizeY)
+        public static Primitive CheckCollisionUp(Primitive FirstShape, Primitive SecondShape,Primitive FirstShapeSizeX, Primitive SecondShapeSizeX, Primitive SecondShapeSizeY)
         {
-            if (Shapes.GetTop(FirstShape) < (Shapes.GetTop(SecondShape) + SecondShapeSizeY + 1) && Shapes.GetLeft(FirstShape) + FirstShapeHeight > (Shapes.GetLeft(SecondShape) - 1) && Shapes.GetLeft(FirstShape)  < (Shapes.GetLeft(SecondShape) + SecondShapeSizeX + 1))
+            if (Shapes.GetTop(FirstShape) < (Shapes.GetTop(SecondShape) + SecondShapeSizeY + 1) && Shapes.GetLeft(FirstShape) + FirstShapeSizeX > (Shapes.GetLeft(SecondShape) - 1) && Shapes.GetLeft(FirstShape)  < (Shapes.GetLeft(SecondShape) + SecondShapeSizeX + 1))
             {
                 return "True";
             }
